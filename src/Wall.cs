@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Wall : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+
+	public static bool IsWall(GameObject gObj)
+	{
+		return gObj.GetComponent<Wall>() != null;
+	}
+}
