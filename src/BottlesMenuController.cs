@@ -1,4 +1,5 @@
 using UnityEngine;
+using Soomla.Store;
 using System;
 using System.Collections.Generic;
 
@@ -503,6 +504,14 @@ public class BottlesMenuController : MonoBehaviour
 
 	private void BuyBottles(string prod_id)
     {
+		try
+		{
+			StoreInventory.BuyItem(CoinAssets.GetPackItemId(prod_id));
+		}
+		catch (Exception e)
+		{
+			Debug.Log("SOOMLA error: " + e.Message + e.StackTrace);
+		}
     }
 
 	private static void ShareOnFacebook()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Soomla.Store;
 
 using Facebook;
 
@@ -467,6 +468,14 @@ public class StoreMenuController : MonoBehaviour
 
 	private void BuyBottles (string prod_id)
 	{
+		try
+		{
+			StoreInventory.BuyItem(CoinAssets.GetPackItemId(prod_id));
+		}
+		catch (Exception e)
+		{
+			Debug.Log("SOOMLA error: " + e.Message + e.StackTrace);
+		}
 	}
 
 	private static void AddBottlesToTotalBottlesCount(int addBottleCount)
