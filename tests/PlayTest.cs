@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The game keeps its state in statics, as Unity scripts do: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Plays as the player does, through its scene table and frame loop: each test starts with no
+/// saved settings on a 640x960 screen, with the app store unpaid, and reads the log.
+/// </summary>
+public abstract class PlayTest : IDisposable
+{
+	protected readonly StringWriter log = new StringWriter();
+
+	private readonly TextWriter console = Console.Out;
+
+	protected PlayTest()
+	{
+		PlayerPrefs.DeleteAll();
+		Screen.width = 640;
+		Screen.height = 960;
+		Soomla.Store.AppStore.answersPaid = false;
+		Console.SetOut(log);
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+		Soomla.Store.AppStore.answersPaid = false;
+	}
+
+	protected static int Gems
+	{
+		get { return StatsController.Instance.TotalBottles; }
+	}
+
+	protected static void Open(string scene)
+	{
+		Host.Open(scene);
+		Host.Frames(1);
+	}
+
+	/// <summary>
+	/// The menu scene with that many gems, at its main menu.
+	/// </summary>
+	protected static void OpenMenu(int gems = 0)
+	{
+		PlayerPrefs.SetInt("TotalBottles", gems);
+		Open("MenuScene");
+	}
+
+	protected static GameObject Find(string name)
+	{
+		return Host.Objects.Single(gameObject => gameObject.name == name);
+	}
+
+	protected static bool Shows(string text)
+	{
+		return GUI.drawn.Any(record => record.text == text);
+	}
+
+	protected static Rect Drawn(string text)
+	{
+		return GUI.drawn.First(record => record.text == text).rect;
+	}
+
+	protected static void Tap(string text)
+	{
+		Rect rect = Drawn(text);
+		Tap(rect.x + rect.width / 2, rect.y + rect.height / 2);
+	}
+
+	protected static void Tap(float x, float y)
+	{
+		GUI.tap = new Vector2(x, y);
+		Host.Frames(2);
+	}
+
+	protected static void Scroll(float dy)
+	{
+		GUI.scrollPoint = new Vector2(Screen.width / 2f, Screen.height / 2f);
+		GUI.scrollDelta = dy;
+		Host.Frames(2);
+	}
+}
