@@ -39,6 +39,7 @@ public class GameTests : PlayTest
 		Assert.Equal("Tutorial/arrow_14", Arrow.texture.name);
 
 		RunTo(339);
+		Assert.True(PersonController.stopped);
 		Assert.Equal(0, PlayerPrefs.GetInt("Tutorial", 1));
 		Open("GameScene");
 		Assert.False(GameController.IsTutorial);

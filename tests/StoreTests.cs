@@ -42,18 +42,18 @@ public class StoreTests : PlayTest
 	[Fact]
 	public void UpgradingAPowerUpFollowsThePriceTableAndIsKept()
 	{
-		OpenStore(5000);
+		OpenStore(4000);
 		TapBuy("Magnet");
-		Assert.Equal(4000, Gems);
+		Assert.Equal(3000, Gems);
 		Assert.True(Shows("3,000"));
 		TapBuy("Magnet");
-		Assert.Equal(1000, Gems);
+		Assert.Equal(0, Gems);
 		Assert.Equal(2, LevelMarksOn());
 		Assert.Equal(8000, PlayerPrefs.GetInt("GoldenStaffBottlesCount"));
 
 		Open("GameScene");
 		Assert.Equal(9f, PowerUp.GetDuration(PowerUp.PowerUpType.GoldenStaff));
-		OpenStore(1000);
+		OpenStore(0);
 		Assert.True(Shows("8,000"));
 		Assert.Equal(2, LevelMarksOn());
 	}
@@ -135,6 +135,10 @@ public class StoreTests : PlayTest
 	{
 		OpenStore(0);
 		Tap("Free Gems");
+		Assert.Equal(1000, Gems);
+		Assert.True(Shows("Reward Gems"));
+		TapBuy("Magnet");
+		Tap("Back");
 		Assert.Equal(1000, Gems);
 		Assert.True(Shows("Reward Gems"));
 		Tap("Ok");
