@@ -9,7 +9,7 @@ using Xunit;
 
 /// <summary>
 /// Plays as the player does, through its scene table and frame loop: each test starts with no
-/// saved settings on a 640x960 screen, with the app store unpaid, and reads the log.
+/// saved settings or reports on a 640x960 screen, with the app store unpaid, and reads the log.
 /// </summary>
 public abstract class PlayTest : IDisposable
 {
@@ -20,6 +20,7 @@ public abstract class PlayTest : IDisposable
 	protected PlayTest()
 	{
 		PlayerPrefs.DeleteAll();
+		Social.reported.Clear();
 		Screen.width = 640;
 		Screen.height = 960;
 		Soomla.Store.AppStore.answersPaid = false;

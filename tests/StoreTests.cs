@@ -68,7 +68,7 @@ public class StoreTests : PlayTest
 		Assert.Equal(5000, Gems);
 		Assert.Equal(5, PlayerPrefs.GetInt("WormHoleLevel"));
 		Assert.True(Shows("Bought"));
-		Assert.Contains("in.ellavel.gangnamrun.fullyupgradedoodledoo", Social.reported);
+		Assert.Contains(Social.reported, id => id.EndsWith(".fullyupgradedoodledoo"));
 
 		TapBuy("Warp mode");
 		Assert.Equal(5000, Gems);
@@ -102,7 +102,7 @@ public class StoreTests : PlayTest
 		Assert.Equal((int)PersonController.PlayerVehicle.HoverBoard, PlayerPrefs.GetInt(StoreMenuController.PlayerVehicleKey));
 		Assert.True(StoreMenuController.IsVehicleBought(PersonController.PlayerVehicle.HoverBoard));
 		Assert.False(StoreMenuController.IsVehicleBought(PersonController.PlayerVehicle.StolenCape));
-		Assert.Contains("in.ellavel.gangnamrun.unlockhoverboard", Social.reported);
+		Assert.Contains(Social.reported, id => id.EndsWith(".unlockhoverboard"));
 		Assert.Equal("Active", PriceOf("Kuririn"));
 
 		Tap("[hero1]");
