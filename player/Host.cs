@@ -22,7 +22,7 @@ public static class Host
 	/// </summary>
 	public static void Open(string scene)
 	{
-		foreach (MonoBehaviour behaviour in Objects.SelectMany(gameObject => gameObject.GetComponents<MonoBehaviour>()))
+		foreach (MonoBehaviour behaviour in SceneBehaviours())
 			Call(behaviour, "OnDestroy");
 		foreach (GameObject gameObject in Objects)
 			Object.Destroy(gameObject);
@@ -31,8 +31,13 @@ public static class Host
 
 		SceneName = scene;
 		Scenes.Table[scene]();
-		foreach (MonoBehaviour behaviour in Objects.SelectMany(gameObject => gameObject.GetComponents<MonoBehaviour>()).ToArray())
+		foreach (MonoBehaviour behaviour in SceneBehaviours())
 			Call(behaviour, "Awake");
+	}
+
+	private static MonoBehaviour[] SceneBehaviours()
+	{
+		return Objects.SelectMany(gameObject => gameObject.GetComponents<MonoBehaviour>()).ToArray();
 	}
 
 	/// <summary>
