@@ -778,8 +778,7 @@ public class StoreMenuController : MonoBehaviour
 			GUIStyle buyButtonStyle = optionsStyleRef;
 			
 			// The invisible buy hit area is drawn before the background and in every state, so it
-			// can consume the click first. For owned items it still raises OnBuyButtonClicked, and
-			// the handlers then act on price and level.
+			// can consume the click first. For owned items it raises nothing, so nothing is paid again.
 			if (AudioController.ButtonSound(Tools.ScaledRect(info.buyButtonRect.x,
 			                                                 info.buyButtonRect.y + padding,
 			                                                 info.buyButtonRect.width, 
@@ -788,7 +787,7 @@ public class StoreMenuController : MonoBehaviour
 			                                string.Empty, optionsStyleRef))
 			{
 				Debug.Log("Buy button '"+Name+"' clicked");
-				if (this.OnBuyButtonClicked != null)
+				if (!this.IsBought && this.OnBuyButtonClicked != null)
 				{
 					this.OnBuyButtonClicked(this);
 				}

@@ -96,7 +96,7 @@ public class Tutorial : MonoBehaviour
 						tutorialArrow.guiTexture.color = new Color(tutorialArrow.guiTexture.color.r, tutorialArrow.guiTexture.color.g, tutorialArrow.guiTexture.color.b, Mathf.Lerp(0, 1, (arrowStopPosition - arrowCurrentPosition) / arrowDisappearDistance));
 					}
 					
-					if(arrowCurrentPosition - arrowStopPosition == 0)
+					if((Time.time - arrowTime) / arrowFlyTime >= 1)
 					{
 						showArrow = false;
 						if(ObstaclesController.Instance.tutorialObstaclePositions.Length > arrowNumber + 1) arrowNumber++;

@@ -63,6 +63,15 @@ public class GameTests : PlayTest
 	}
 
 	[Fact]
+	public void TheNextArrowComesWhenTheLastEndsOffItsStopByRounding()
+	{
+		Screen.height = 800;
+		Open("GameScene");
+		RunTo(112);
+		Assert.Equal("Tutorial/arrow_14", Arrow.texture.name);
+	}
+
+	[Fact]
 	public void PausedOrStoppedHidesTheTutorial()
 	{
 		Open("GameScene");

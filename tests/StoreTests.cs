@@ -104,6 +104,8 @@ public class StoreTests : PlayTest
 		Assert.False(StoreMenuController.IsVehicleBought(PersonController.PlayerVehicle.StolenCape));
 		Assert.Contains(Social.reported, id => id.EndsWith(".unlockhoverboard"));
 		Assert.Equal("Active", PriceOf("Kuririn"));
+		TapBuy("Kuririn");
+		Assert.Equal(5000, Gems);
 
 		Tap("[hero1]");
 		Assert.Equal((int)PersonController.PlayerVehicle.TheFatDragon, PlayerPrefs.GetInt(StoreMenuController.PlayerVehicleKey));

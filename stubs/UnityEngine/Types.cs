@@ -105,12 +105,13 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		/// <summary>
-		/// t is clamped to 0..1, so past the end the result is b exactly.
+		/// a + (b - a) * t, with t clamped to 0..1, as the engine has it: past the end the result
+		/// can differ from b by float rounding.
 		/// </summary>
 		public static float Lerp(float a, float b, float t)
 		{
 			t = Math.Max(0f, Math.Min(1f, t));
-			return a * (1 - t) + b * t;
+			return a + (b - a) * t;
 		}
 	}
 
