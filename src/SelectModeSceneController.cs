@@ -57,8 +57,9 @@ public class SelectModeSceneController : MonoBehaviour
 	public void SetUiType(UIType type)
 	{
 		uiType = type;
-		for (int i = 0; i < Menus.Length; i++)
-			Menus[i].gameObject.SetActive(i == (int)type);
+		MenuScreen[] menus = Menus;
+		for (int i = 0; i < menus.Length; i++)
+			menus[i].gameObject.SetActive(i == (int)type);
 	}
 
 	private void DisplayMainMenu(bool handleTap)
