@@ -187,7 +187,7 @@ public class BottlesMenuController : MonoBehaviour
         {
 			GUI.skin = MenuSkin;
 
-			var info = IsChecked ? (BottlesButtonInfo)Info : (BottlesButtonInfo)Info;
+			var info = (BottlesButtonInfo)Info;
             
 			// The Buy button only logs. The tap that reaches OnBottlesButtonClicked comes from the
 			// background button below.
@@ -241,7 +241,7 @@ public class BottlesMenuController : MonoBehaviour
 				          {
 					        font = InGameSkin.font,
 					        alignment = TextAnchor.MiddleRight,
-					        normal = { textColor = IsBought ? new Color(219f / 255, 141f / 255, 0f / 255) : new Color(219f / 255, 141f / 255, 0f / 255) }
+					        normal = { textColor = new Color(219f / 255, 141f / 255, 0f / 255) }
 				      });
 
 			var style = new GUIStyle
@@ -262,7 +262,7 @@ public class BottlesMenuController : MonoBehaviour
 				GUI.Label(Tools.ScaledRect(info.priceRect.x,
 										info.priceRect.y + padding,
 										   info.priceRect.width,
-										   info.priceRect.height), string.Format("FREE", Price), style);
+										   info.priceRect.height), "FREE", style);
 		}
 	}
 	#endregion
@@ -287,10 +287,7 @@ public class BottlesMenuController : MonoBehaviour
 
 	public GUIStyle customGUIStyle = new GUIStyle();
 
-	/// <summary>
-	/// The name says prefix, but it is appended: the key is Id + "IsBought".
-	/// </summary>
-	private const string IsBoughtPlayerPrefsPrefix = "IsBought";
+	private const string IsBoughtPlayerPrefsPostfix = "IsBought";
 
 	private const string UpgradeEverythingButtonId = "UpgradeEverything";
 	private const string UpgradeEverythingButtonId1 = "UpgradeEverything1";
@@ -319,7 +316,7 @@ public class BottlesMenuController : MonoBehaviour
 	/// <summary>
 	/// Maps each row Id to its chip count, using the same constants the rows are built with.
 	/// </summary>
-	private static Dictionary<string, int> gp = new Dictionary<string, int>
+	private static Dictionary<string, int> bottlesQuantityByButtonId = new Dictionary<string, int>
 	{
         { UpgradeEverythingButtonId, UpgradeEverythingBottlesQuantity },
         { UpgradeEverythingButtonId1, UpgradeEverythingBottlesQuantity1 },
@@ -340,7 +337,7 @@ public class BottlesMenuController : MonoBehaviour
 	public void handleRewarded(int amt)
 	{
 		print("BottleCtrlr: Got  reward! amount = " + amt);
-		StatsController.Instance.RewardBottle(1000);
+		StatsController.Instance.RewardBottle(SubscribeOnYoutubeBottlesQuantity);
 		GetComponent<MenuScreen>().ShowDialog("Reward Gems", "congratulation, you have received 1000 reward gems.", MenuScreen.DialogInfo.DialogButtonsType.Ok);
 	}
 
@@ -585,7 +582,7 @@ public class BottlesMenuController : MonoBehaviour
 
 				button.IsBought = true;
 
-				PlayerPrefs.SetInt(button.Id + IsBoughtPlayerPrefsPrefix, 1);
+				PlayerPrefs.SetInt(button.Id + IsBoughtPlayerPrefsPostfix, 1);
 			}
 		}
 	}
