@@ -43,7 +43,7 @@ public class PowerUp : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		SetPowerUpDurationTimeForPowerUpType(type, PlayerPrefs.GetInt(type + StoreMenuController.LevelPlayerPrefsPrefix, 0));
+		SetPowerUpDurationTimeForPowerUpType(type, PlayerPrefs.GetInt(type + StoreMenuController.LevelPlayerPrefsPostfix, 0));
 	}
 
 	void Update()

@@ -19,8 +19,8 @@ public class StoreMenuController : MonoBehaviour
 	public const string StolenCapeButtonId = "StolenCape";
 	public const string UFOFromPlutoButtonId = "UFOFromPluto";
 	public const string SurvivalModeButtonId = "SurvivalMode";
-	public const string LevelPlayerPrefsPrefix = "Level";
-	public const string BottlesCountPlayerPrefsPrefix = "BottlesCount";
+	public const string LevelPlayerPrefsPostfix = "Level";
+	public const string BottlesCountPlayerPrefsPostfix = "BottlesCount";
 	public const string IsBoughtPlayerPrefsPostfix = "IsBought";
 	public const string PlayerVehicleKey = "PlayerVehicle";
 
@@ -114,7 +114,7 @@ public class StoreMenuController : MonoBehaviour
 	/// These are the prices to go from level N to N+1, indexed by the current level 0..4. The
 	/// length must equal MaxPowerUpLevel.
 	/// </summary>
-	private static readonly int[] PowerUpUpgradePrices = new int[5] { 1000, 3000, 8000, 10000, 15000 };
+	private static readonly int[] PowerUpUpgradePrices = new int[MaxPowerUpLevel] { 1000, 3000, 8000, 10000, 15000 };
 
 #endregion
 
@@ -310,27 +310,14 @@ public class StoreMenuController : MonoBehaviour
 			case StoreMenuButtonType.PowerUp:
 				
 				this.OnUpgradePowerUpButtonClicked(button);
-				
-				Dictionary<string, string> levelParams = new Dictionary<string, string>();
-				levelParams.Add("Power up", button.Name);
-				levelParams.Add(StoreMenuController.LevelPlayerPrefsPrefix, button.Level.ToString());
-	  
 				break;
 			case StoreMenuButtonType.Vehicle:
 				
 				this.OnBuyVehicleButtonClicked(button);
-				
-				Dictionary<string, string> vehicleParams = new Dictionary<string, string>();
-				vehicleParams.Add("Vehicle", button.Name);
-	
 				break;
 			case StoreMenuButtonType.Location:
 				
 				this.OnBuyLocationButtonClicked(button);
-				
-				Dictionary<string, string> locationParams = new Dictionary<string, string>();
-				locationParams.Add("Location", button.Name);
-	
 				break;
 			default:
 				break;
@@ -350,9 +337,9 @@ public class StoreMenuController : MonoBehaviour
 				button.Level++;
 				
 				// The key is Id + "Level", for example "GoldenStaffLevel", which is the key
-				// InitButtons reads back. Renaming an Id or the prefix would make saved progress
+				// InitButtons reads back. Renaming an Id or the postfix would make saved progress
 				// read as level 0.
-				PlayerPrefs.SetInt(button.Id + StoreMenuController.LevelPlayerPrefsPrefix, 
+				PlayerPrefs.SetInt(button.Id + StoreMenuController.LevelPlayerPrefsPostfix, 
 				                   button.Level);
 				PowerUp.SetPowerUpDurationTimeForPowerUpType(button.PowerUpType,
 				                                             button.Level);
@@ -376,7 +363,7 @@ public class StoreMenuController : MonoBehaviour
 					// The key is Id + "BottlesCount", for example "WormHoleBottlesCount", which
 					// InitButtons reads with PowerUpUpgradePrices[0] as the default. Both sides
 					// must build the key the same way.
-					PlayerPrefs.SetInt(button.Id + StoreMenuController.BottlesCountPlayerPrefsPrefix, 
+					PlayerPrefs.SetInt(button.Id + StoreMenuController.BottlesCountPlayerPrefsPostfix, 
 				                   button.BottlesCount);
 				}
 			}
@@ -772,10 +759,9 @@ public class StoreMenuController : MonoBehaviour
 				this.CheckedInfo : 
 				this.Info);
 			
-			GUIStyle optionsStyleRef = new GUIStyle(OptionsSkin.button);
-			optionsStyleRef.font = this.ButtonNameFont;
-			optionsStyleRef.padding.top = 2;
-			GUIStyle buyButtonStyle = optionsStyleRef;
+			GUIStyle buyButtonStyle = new GUIStyle(OptionsSkin.button);
+			buyButtonStyle.font = this.ButtonNameFont;
+			buyButtonStyle.padding.top = 2;
 			
 			// The invisible buy hit area is drawn before the background and in every state, so it
 			// can consume the click first. For owned items it raises nothing, so nothing is paid again.
@@ -784,7 +770,7 @@ public class StoreMenuController : MonoBehaviour
 			                                                 info.buyButtonRect.width, 
 			                                                 info.buyButtonRect.height, 
 			                                                 false, false),
-			                                string.Empty, optionsStyleRef))
+			                                string.Empty, buyButtonStyle))
 			{
 				Debug.Log("Buy button '"+Name+"' clicked");
 				if (!this.IsBought && this.OnBuyButtonClicked != null)
@@ -793,15 +779,15 @@ public class StoreMenuController : MonoBehaviour
 				}
 			}
 			
-			optionsStyleRef = new GUIStyle();
-			optionsStyleRef.normal.background = this.ButtonBackground;
+			GUIStyle style = new GUIStyle();
+			style.normal.background = this.ButtonBackground;
 			
 			if (AudioController.ButtonSound(Tools.ScaledRect(info.backgroundRect.x,
 			                                                 info.backgroundRect.y + padding,
 			                                                 info.backgroundRect.width, 
 			                                                 info.backgroundRect.height,
 			                                                 true, false),
-			                                string.Empty, optionsStyleRef))
+			                                string.Empty, style))
 			{
 				// handleTap is false when the tap should not count as a selection, so the
 				// background still draws but does not check the row.
@@ -833,35 +819,33 @@ public class StoreMenuController : MonoBehaviour
 			
 			if (this.Icon != null)
 			{
-				optionsStyleRef = new GUIStyle();
-				optionsStyleRef.normal.background = this.Icon;
+				style = new GUIStyle();
+				style.normal.background = this.Icon;
 				
 				AudioController.ButtonSound(Tools.ScaledRect(info.iconRect.x,
 				                                             info.iconRect.y + padding,
 				                                             info.iconRect.width, 
 				                                             info.iconRect.height,
 				                                             false, false),
-				                            string.Empty, optionsStyleRef);
+				                            string.Empty, style);
 			}
 			
-			optionsStyleRef = new GUIStyle();
-			optionsStyleRef.font = this.ButtonNameFont;
-			optionsStyleRef.fontSize = this.InGameSkin.label.fontSize;
-			optionsStyleRef.alignment = TextAnchor.MiddleLeft;
-			optionsStyleRef.normal.textColor = new Color(219.0f / 255, 141.0f / 255, 0);
+			style = new GUIStyle();
+			style.font = this.ButtonNameFont;
+			style.fontSize = this.InGameSkin.label.fontSize;
+			style.alignment = TextAnchor.MiddleLeft;
+			style.normal.textColor = new Color(219.0f / 255, 141.0f / 255, 0);
 			
 			GUI.Label(Tools.ScaledRect(info.nameRect.x,
 			                           info.nameRect.y + padding,
 			                           info.nameRect.width,
-			                           info.nameRect.height, false, false), this.Name, optionsStyleRef);
+			                           info.nameRect.height, false, false), this.Name, style);
 			
-			optionsStyleRef = new GUIStyle();
-			optionsStyleRef.font = this.InGameSkin.font;
-			optionsStyleRef.fontSize = this.InGameSkin.label.fontSize;
-			optionsStyleRef.alignment = TextAnchor.MiddleRight;
-			optionsStyleRef.normal.textColor = (!this.IsBought) ? 
-				new Color(219.0f / 255, 141.0f / 255, 0) : 
-				new Color(219.0f / 255, 141.0f / 255, 0);
+			style = new GUIStyle();
+			style.font = this.InGameSkin.font;
+			style.fontSize = this.InGameSkin.label.fontSize;
+			style.alignment = TextAnchor.MiddleRight;
+			style.normal.textColor = new Color(219.0f / 255, 141.0f / 255, 0);
 			
 			string bottlesText;
 			if (!this.IsBought)
@@ -876,29 +860,29 @@ public class StoreMenuController : MonoBehaviour
 			                           info.bottlesRect.y + padding,
 			                           info.bottlesRect.width,
 			                           info.bottlesRect.height,
-			                           false, false), bottlesText, optionsStyleRef);
+			                           false, false), bottlesText, style);
 			
 			if (!this.IsBought)
 			{
-				optionsStyleRef = new GUIStyle();
-				optionsStyleRef.normal.background = this.BottleIcon;
+				style = new GUIStyle();
+				style.normal.background = this.BottleIcon;
 				
 				AudioController.ButtonSound(Tools.ScaledRect(info.bottleIconRect.x,
 				                                             info.bottleIconRect.y + padding,
 				                                             info.bottleIconRect.width, 
 				                                             info.bottleIconRect.height,
 				                                             false, false),
-				                            string.Empty, optionsStyleRef);
+				                            string.Empty, style);
 			}
 			
 			if (this.Level > -1)
 			{
 				for(int i = 0; i < StoreMenuController.MaxPowerUpLevel; i++)
 				{
-					optionsStyleRef = new GUIStyle();
+					style = new GUIStyle();
 					// This fills the first Level slots. Example: Level 2 turns on slots 0 and 1
 					// and leaves 2..4 off.
-					optionsStyleRef.normal.background = (i <= (this.Level - 1)) ? 
+					style.normal.background = (i <= (this.Level - 1)) ? 
 						this.LevelIconOn : 
 						this.LevelIconOff;
 					
@@ -907,27 +891,27 @@ public class StoreMenuController : MonoBehaviour
 					                                             info.levelIconRect.width, 
 					                                             info.levelIconRect.height,
 					                                             false, false),
-					                            string.Empty, optionsStyleRef);
+					                            string.Empty, style);
 				}
 			}
 			
 			if (this.Level == -1 || this.IsChecked)
 			{
-				optionsStyleRef = new GUIStyle();
-				optionsStyleRef.font = this.DescriptionFont;
-				optionsStyleRef.alignment = TextAnchor.MiddleLeft;
-				optionsStyleRef.normal.textColor = new Color(0f, 0f, 0f);
+				style = new GUIStyle();
+				style.font = this.DescriptionFont;
+				style.alignment = TextAnchor.MiddleLeft;
+				style.normal.textColor = new Color(0f, 0f, 0f);
 				
 				// Items with Level -1 always take the description position from the unchecked
 				// layout, even when checked. Upgradable items use the current checked layout.
-				StoreButtonInfo panelRect = this.Level == -1 ? (StoreButtonInfo)this.Info : info;
+				StoreButtonInfo descriptionInfo = this.Level == -1 ? (StoreButtonInfo)this.Info : info;
 
-				GUI.Label(Tools.ScaledRect(panelRect.descriptionRect.x,
-				                           panelRect.descriptionRect.y + padding, 
-				                           panelRect.descriptionRect.width,
-				                           panelRect.descriptionRect.height,
+				GUI.Label(Tools.ScaledRect(descriptionInfo.descriptionRect.x,
+				                           descriptionInfo.descriptionRect.y + padding, 
+				                           descriptionInfo.descriptionRect.width,
+				                           descriptionInfo.descriptionRect.height,
 				                           false, false),
-				          this.Description, optionsStyleRef);
+				          this.Description, style);
 			}
 		}
 	}
