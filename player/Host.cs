@@ -54,6 +54,31 @@ public static class Host
 	}
 
 	/// <summary>
+	/// A tap at x, y pixels from the top left; it runs its frame and the next, which shows what it did.
+	/// </summary>
+	public static void Tap(float x, float y)
+	{
+		GUI.tap = new Vector2(x, y);
+		Frames(2);
+	}
+
+	/// <summary>
+	/// Scrolls the list in the middle of the screen by dy pixels (down when positive).
+	/// </summary>
+	public static void Scroll(float dy)
+	{
+		GUI.scrollPoint = new Vector2(Screen.width / 2f, Screen.height / 2f);
+		GUI.scrollDelta = dy;
+		Frames(2);
+	}
+
+	public static void Key(KeyCode key)
+	{
+		Input.keyDown = key;
+		Frames(2);
+	}
+
+	/// <summary>
 	/// One frame: Start where it is due, Update, OnGUI, then the scene that was asked for. Says
 	/// whether it opened one.
 	/// </summary>

@@ -52,17 +52,13 @@ public static class Program
 		switch (words[0])
 		{
 			case "tap":
-				GUI.tap = new Vector2(float.Parse(words[1]), float.Parse(words[2]));
-				Host.Frames(2);
+				Host.Tap(float.Parse(words[1]), float.Parse(words[2]));
 				break;
 			case "scroll":
-				GUI.scrollPoint = new Vector2(Screen.width / 2f, Screen.height / 2f);
-				GUI.scrollDelta = float.Parse(words[1]);
-				Host.Frames(2);
+				Host.Scroll(float.Parse(words[1]));
 				break;
 			case "key":
-				Input.keyDown = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
-				Host.Frames(2);
+				Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
 				break;
 			case "send":
 				foreach (GameObject gameObject in Host.Objects.ToArray())

@@ -52,7 +52,7 @@ public class ChipsTests : PlayTest
 	public void WatchVideoRewardsAndBackReturnsToTheStore()
 	{
 		OpenChips();
-		Scroll(1000);
+		Host.Scroll(1000);
 		Tap("Watch Video");
 		Assert.Equal(1000, Gems);
 		Tap("Ok");
@@ -92,8 +92,7 @@ public class ChipsTests : PlayTest
 		Assert.Equal("Lobby", Host.SceneName);
 
 		Open("CoinStore");
-		Input.keyDown = KeyCode.Escape;
-		Host.Frames(1);
+		Host.Key(KeyCode.Escape);
 		Assert.Equal("Lobby", Host.SceneName);
 	}
 }

@@ -79,12 +79,10 @@ public class GameTests : PlayTest
 		Assert.True(Text.color.a > 0);
 		float z = PersonController.PlayerPosition.z;
 
-		Input.keyDown = KeyCode.Escape;
-		Host.Frames(2);
+		Host.Key(KeyCode.Escape);
 		Assert.Equal(0f, Text.color.a);
 		Assert.Equal(z, PersonController.PlayerPosition.z);
-		Input.keyDown = KeyCode.Escape;
-		Host.Frames(2);
+		Host.Key(KeyCode.Escape);
 		Assert.True(Text.color.a > 0);
 
 		PersonController.stopped = true;

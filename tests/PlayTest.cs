@@ -71,19 +71,6 @@ public abstract class PlayTest : IDisposable
 	protected static void Tap(string text)
 	{
 		Rect rect = Drawn(text);
-		Tap(rect.x + rect.width / 2, rect.y + rect.height / 2);
-	}
-
-	protected static void Tap(float x, float y)
-	{
-		GUI.tap = new Vector2(x, y);
-		Host.Frames(2);
-	}
-
-	protected static void Scroll(float dy)
-	{
-		GUI.scrollPoint = new Vector2(Screen.width / 2f, Screen.height / 2f);
-		GUI.scrollDelta = dy;
-		Host.Frames(2);
+		Host.Tap(rect.x + rect.width / 2, rect.y + rect.height / 2);
 	}
 }

@@ -16,7 +16,7 @@ public class StoreTests : PlayTest
 	private static void TapBuy(string row)
 	{
 		Rect name = Drawn(row);
-		Tap(name.x + 400, name.y + 90);
+		Host.Tap(name.x + 400, name.y + 90);
 	}
 
 	private static int LevelMarksOn()
@@ -32,10 +32,10 @@ public class StoreTests : PlayTest
 		Assert.True(Shows("Powerups") && Shows("Magnet") && Shows("1,000") && Shows("[level-off]"));
 		Assert.False(Shows("Survival Mode"));
 
-		Scroll(400);
+		Host.Scroll(400);
 		Assert.True(Shows("Vehicles & Lives") && Shows("Kuririn") && Shows("25,000") && Shows("Active"));
 		Assert.True(Shows("2 Lives always when you upgrade\nto this hero"));
-		Scroll(1000);
+		Host.Scroll(1000);
 		Assert.True(Shows("Unlock Levels") && Shows("Survival Mode") && Shows("50,000"));
 	}
 
@@ -86,7 +86,7 @@ public class StoreTests : PlayTest
 			Assert.Equal(999, Gems);
 			Tap("Ok");
 			Assert.False(Shows("Get Gems"));
-			Scroll(400);
+			Host.Scroll(400);
 		}
 		Assert.False(StoreMenuController.IsVehicleBought(PersonController.PlayerVehicle.HoverBoard));
 		Assert.Equal(0, PlayerPrefs.GetInt("GoldenStaffLevel") + PlayerPrefs.GetInt("SurvivalModeIsBought"));
@@ -96,7 +96,7 @@ public class StoreTests : PlayTest
 	public void BuyingAHeroTakesThePriceAndSelectsIt()
 	{
 		OpenStore(30000);
-		Scroll(400);
+		Host.Scroll(400);
 		TapBuy("Kuririn");
 		Assert.Equal(5000, Gems);
 		Assert.Equal((int)PersonController.PlayerVehicle.HoverBoard, PlayerPrefs.GetInt(StoreMenuController.PlayerVehicleKey));
@@ -125,7 +125,7 @@ public class StoreTests : PlayTest
 	public void UnlockingSurvivalModeBuysIt()
 	{
 		OpenStore(60000);
-		Scroll(1000);
+		Host.Scroll(1000);
 		TapBuy("Survival Mode");
 		Assert.Equal(10000, Gems);
 		Assert.Equal(1, PlayerPrefs.GetInt("SurvivalModeIsBought"));
