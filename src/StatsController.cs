@@ -26,7 +26,7 @@ public class StatsController : MonoBehaviour
 
 	public void RewardBottle(int count)
 	{
-		PlayerPrefs.SetInt(TotalBottlesKey, TotalBottles + count);
+		BuyBottleOnStore(count);
 	}
 
 	/// <summary>
